@@ -27,7 +27,7 @@ namespace GeneXus.Utils
 			if (!sessions.TryGetValue(id, out context.session))
 			{
 				id = Guid.NewGuid().ToString("N");
-				context.session = sessions.GetOrAdd(id, new GxWebSession());
+				context.session = sessions[id] = new GxWebSession();
 				web.OutgoingResponse.Headers[HttpResponseHeader.SetCookie] = "ASP.NET_SessionId=" + id + "; path=/";
 			}
 			return true;
