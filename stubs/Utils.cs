@@ -22,7 +22,7 @@ namespace GeneXus.Utils
 	{
 		public static string Str( decimal value, int length, int decimals )
 		{
-			string text = Math.Round(value, decimals, MidpointRounding.AwayFromZero).ToString("F" + decimals, CultureInfo.InvariantCulture);
+			string text = value.ToString("F" + decimals, CultureInfo.InvariantCulture);
 			return text.Length > length ? new string('*', length) : text.PadLeft(length);
 		}
 
