@@ -127,7 +127,7 @@ namespace GeneXus.Programs {
 			// Session key is "gxid_" plus the id right-aligned in 8 columns, so each page id gets
 			// its own once-only flag. Ids wider than 8 digits do not fit that width, so the key
 			// may not be unique for them.
-			Gxids = "gxid_"+StringUtil.Str( (decimal)(AV10gxid), 8, 0);
+			Gxids = "gxid_"+StringUtil.Str( AV10gxid, 8, 0);
 			// Only the first call for a given id in this session adds the instructions. After the
 			// flag is set, the reply is just "[  ]".
 			if ( StringUtil.StrCmp(Gxwebsession.Get(Gxids), "") == 0 )
