@@ -32,10 +32,9 @@ namespace GeneXus.Programs {
 				
 				portalcorredoressdob_level_detail worker = new portalcorredoressdob_level_detail(context);
 				worker.IsMain = RunAsMain;
-				int GXId = 0;
 				// Non-numeric or fractional input is converted by NumberUtil.Val and then
 				// truncated to int.
-				GXId=(int)NumberUtil.Val(gxid, ".");
+				int GXId=(int)NumberUtil.Val(gxid, ".");
 				SdtPortalCorredoresSDOB_Level_DetailSdt psdt = sdt.sdt;
 				worker.execute(GXId, out psdt );
                 worker.cleanup();
@@ -95,8 +94,7 @@ namespace GeneXus.Programs {
 		public void executeSubmit( int aP0_gxid ,
                                    out SdtPortalCorredoresSDOB_Level_DetailSdt aP1_GXM1PortalCorredoresSDOB_Level_DetailSdt )
 		{
-			portalcorredoressdob_level_detail objportalcorredoressdob_level_detail;
-			objportalcorredoressdob_level_detail = new portalcorredoressdob_level_detail();
+			portalcorredoressdob_level_detail objportalcorredoressdob_level_detail = new portalcorredoressdob_level_detail();
 			objportalcorredoressdob_level_detail.AV10gxid = aP0_gxid;
 			objportalcorredoressdob_level_detail.AV15GXM1PortalCorredoresSDOB_Level_DetailSdt = new SdtPortalCorredoresSDOB_Level_DetailSdt(context) ;
 			objportalcorredoressdob_level_detail.context.SetSubmitInitialConfig(context);
