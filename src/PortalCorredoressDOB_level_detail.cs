@@ -12,8 +12,8 @@ using GeneXus.Data;
 using GeneXus.Data.NTier;
 namespace GeneXus.Programs {
 			[System.ServiceModel.Activation.AspNetCompatibilityRequirements(RequirementsMode = System.ServiceModel.Activation.AspNetCompatibilityRequirementsMode.Allowed)]
-	[System.ServiceModel.ServiceContract(Namespace="GeneXus.Programs.portalcorredoressdob_level_detail_services")]
-	[System.ServiceModel.ServiceBehaviorAttribute(ConcurrencyMode = System.ServiceModel.ConcurrencyMode.Multiple)]
+	[ServiceContract(Namespace="GeneXus.Programs.portalcorredoressdob_level_detail_services")]
+	[ServiceBehaviorAttribute(ConcurrencyMode = ConcurrencyMode.Multiple)]
 	public class  portalcorredoressdob_level_detail_services : GxRestService
 	{
 
@@ -58,7 +58,7 @@ namespace GeneXus.Programs {
 	{
 		public portalcorredoressdob_level_detail( )
 		{
-			context = new GeneXus.Application.GxContext( );
+			context = new GxContext( );
 			DataStoreUtil.LoadDataStores( context);
 
 			IsMain = true;
@@ -101,7 +101,7 @@ namespace GeneXus.Programs {
 			objportalcorredoressdob_level_detail.initialize();
 			// Runs on a pool thread with the caller's culture. The out value is this instance's
 			// field, not the result of the queued run.
-			System.Threading.ThreadPool.QueueUserWorkItem(GXProcedure.PropagateCulture(new System.Threading.WaitCallback(executePrivateCatch)),objportalcorredoressdob_level_detail);
+			ThreadPool.QueueUserWorkItem(GXProcedure.PropagateCulture(executePrivateCatch),objportalcorredoressdob_level_detail);
 
 			aP1_GXM1PortalCorredoresSDOB_Level_DetailSdt=this.AV15GXM1PortalCorredoresSDOB_Level_DetailSdt;
 		}
