@@ -11,10 +11,10 @@ using GeneXus.Utils;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
 namespace GeneXus.Programs {
-			[System.ServiceModel.Activation.AspNetCompatibilityRequirements(RequirementsMode = System.ServiceModel.Activation.AspNetCompatibilityRequirementsMode.Allowed)]
+	[System.ServiceModel.Activation.AspNetCompatibilityRequirements(RequirementsMode = System.ServiceModel.Activation.AspNetCompatibilityRequirementsMode.Allowed)]
 	[ServiceContract(Namespace="GeneXus.Programs.portalcorredoressdob_level_detail_services")]
 	[ServiceBehaviorAttribute(ConcurrencyMode = ConcurrencyMode.Multiple)]
-	public class  portalcorredoressdob_level_detail_services : GxRestService
+	public class portalcorredoressdob_level_detail_services : GxRestService
 	{
 
 		[OperationContract]
@@ -37,7 +37,7 @@ namespace GeneXus.Programs {
 				int GXId=(int)NumberUtil.Val(gxid, ".");
 				SdtPortalCorredoresSDOB_Level_DetailSdt psdt = sdt.sdt;
 				worker.execute(GXId, out psdt );
-                worker.cleanup();
+				worker.cleanup();
 				sdt = new SdtPortalCorredoresSDOB_Level_DetailSdt_RESTInterface(psdt);
 				return sdt ;
 			}
